@@ -110,9 +110,9 @@ namespace CommonFramework
 		{
 			string s = log;
 
-			// A null args array leaves the text unformatted; any non-null array, even empty, is
-			// run through string.Format, so stray braces then throw FormatException.
-			if(args != null)
+			// A null or empty args array leaves the text unformatted, so a plain string with braces
+			// is logged as it is.
+			if(args != null && args.Length > 0)
 			{
 				s = string.Format(log, args);
 			}
@@ -143,7 +143,7 @@ namespace CommonFramework
 		{
 			string s = log;
 
-			if(args != null)
+			if(args != null && args.Length > 0)
 			{
 				s = string.Format(log, args);
 			}
@@ -174,7 +174,7 @@ namespace CommonFramework
 		{
 			string s = log;
 
-			if(args != null)
+			if(args != null && args.Length > 0)
 			{
 				s = string.Format(log, args);
 			}

@@ -48,6 +48,9 @@ namespace CommonFramework.Tests
 				Debugger.Error((object)"boom");
 				Debugger.Log(Color.cyan, "id {0}", 7);
 				Debugger.Error(Color.yellow, (object)"odd");
+				Debugger.Log("{a}");
+				Debugger.Warning("{b}");
+				Debugger.Error("{c}");
 			});
 
 			Assert.Equal(new[]
@@ -56,7 +59,10 @@ namespace CommonFramework.Tests
 				"Warning: <color=yellow>fuel 5%</color>",
 				"Error: <color=red>boom</color>",
 				"Log: <color=cyan>id 7</color>",
-				"Error: <color=yellow>odd</color>"
+				"Error: <color=yellow>odd</color>",
+				"Log: <color=white>{a}</color>",
+				"Warning: <color=yellow>{b}</color>",
+				"Error: <color=red>{c}</color>"
 			}, lines);
 		}
 
