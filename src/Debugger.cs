@@ -22,9 +22,9 @@ namespace CommonFramework
 			// is disabled.
 			if(Debug.logger.logEnabled)
 			{
-				// The color name goes into a rich-text color tag, so the console shows the message
-				// tinted.
-				Debug.Log(string.Format("<color={0}>{1}</color>", color.ToString().ToLower(), log));
+				// The color's hex form goes into a rich-text color tag, so the console shows the
+				// message tinted.
+				Debug.Log(string.Format("<color=#{0}>{1}</color>", ColorUtility.ToHtmlStringRGBA(color), log));
 
 				// Null until a VisualDebugger has run Awake, so logging before that is
 				// console-only.
@@ -39,7 +39,7 @@ namespace CommonFramework
 		{
 			if(Debug.logger.logEnabled)
 			{
-				Debug.LogWarning(string.Format("<color={0}>{1}</color>", color.ToString().ToLower(), log));
+				Debug.LogWarning(string.Format("<color=#{0}>{1}</color>", ColorUtility.ToHtmlStringRGBA(color), log));
 
 				if(m_visualDebugger != null)
 				{
@@ -52,7 +52,7 @@ namespace CommonFramework
 		{
 			if(Debug.logger.logEnabled)
 			{
-				Debug.LogError(string.Format("<color={0}>{1}</color>", color.ToString().ToLower(), log));
+				Debug.LogError(string.Format("<color=#{0}>{1}</color>", ColorUtility.ToHtmlStringRGBA(color), log));
 
 				if(m_visualDebugger != null)
 				{

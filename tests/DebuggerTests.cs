@@ -55,14 +55,14 @@ namespace CommonFramework.Tests
 
 			Assert.Equal(new[]
 			{
-				"Log: <color=white>hello</color>",
-				"Warning: <color=yellow>fuel 5%</color>",
-				"Error: <color=red>boom</color>",
-				"Log: <color=cyan>id 7</color>",
-				"Error: <color=yellow>odd</color>",
-				"Log: <color=white>{a}</color>",
-				"Warning: <color=yellow>{b}</color>",
-				"Error: <color=red>{c}</color>"
+				"Log: <color=#FFFFFFFF>hello</color>",
+				"Warning: <color=#FFFF00FF>fuel 5%</color>",
+				"Error: <color=#FF0000FF>boom</color>",
+				"Log: <color=#00FFFFFF>id 7</color>",
+				"Error: <color=#FFFF00FF>odd</color>",
+				"Log: <color=#FFFFFFFF>{a}</color>",
+				"Warning: <color=#FFFF00FF>{b}</color>",
+				"Error: <color=#FF0000FF>{c}</color>"
 			}, lines);
 		}
 
@@ -189,7 +189,7 @@ namespace CommonFramework.Tests
 				gameObject.SendMessage("OnGUI");
 			});
 
-			Assert.Equal("Warning: <color=yellow>{0}</color>", lines[0]);
+			Assert.Equal("Warning: <color=#FFFF00FF>{0}</color>", lines[0]);
 			Assert.Equal("Label cyan: Null", lines[4]);
 		}
 	}

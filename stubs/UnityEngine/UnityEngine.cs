@@ -9,21 +9,42 @@ namespace UnityEngine
 {
 	public struct Color
 	{
-		public static Color white { get { return new Color("white"); } }
-		public static Color yellow { get { return new Color("yellow"); } }
-		public static Color red { get { return new Color("red"); } }
-		public static Color cyan { get { return new Color("cyan"); } }
+		public static Color white { get { return new Color("white", 1.0f, 1.0f, 1.0f); } }
+		public static Color yellow { get { return new Color("yellow", 1.0f, 1.0f, 0.0f); } }
+		public static Color red { get { return new Color("red", 1.0f, 0.0f, 0.0f); } }
+		public static Color cyan { get { return new Color("cyan", 0.0f, 1.0f, 1.0f); } }
 
 		readonly string m_name;
+		internal readonly float r, g, b, a;
 
-		Color(string name)
+		Color(string name, float r, float g, float b)
 		{
 			m_name = name;
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			a = 1.0f;
 		}
 
 		public override string ToString()
 		{
 			return m_name;
+		}
+	}
+
+	public static class ColorUtility
+	{
+		/// <summary>
+		/// The colour as eight hex digits, red, green, blue and alpha, as a rich-text tag takes it.
+		/// </summary>
+		public static string ToHtmlStringRGBA(Color color)
+		{
+			return $"{Byte(color.r):X2}{Byte(color.g):X2}{Byte(color.b):X2}{Byte(color.a):X2}";
+		}
+
+		static int Byte(float channel)
+		{
+			return (int)Math.Round(Math.Clamp(channel, 0.0f, 1.0f) * 255.0f);
 		}
 	}
 
