@@ -44,7 +44,7 @@ namespace UnityEngine
 
 		static int Byte(float channel)
 		{
-			return (int)Math.Round(Math.Clamp(channel, 0.0f, 1.0f) * 255.0f);
+			return (int)Math.Round(channel * 255.0f);
 		}
 	}
 
