@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static Color cyan { get { return new Color("cyan", 0.0f, 1.0f, 1.0f); } }
 
 		readonly string m_name;
-		internal readonly float r, g, b, a;
+		internal readonly float r, g, b;
 
 		Color(string name, float r, float g, float b)
 		{
@@ -23,7 +23,6 @@ namespace UnityEngine
 			this.r = r;
 			this.g = g;
 			this.b = b;
-			a = 1.0f;
 		}
 
 		public override string ToString()
@@ -35,11 +34,12 @@ namespace UnityEngine
 	public static class ColorUtility
 	{
 		/// <summary>
-		/// The colour as eight hex digits, red, green, blue and alpha, as a rich-text tag takes it.
+		/// The colour as eight hex digits, red, green, blue and alpha, as a rich-text tag takes it; the
+		/// stand-in's colours are all opaque.
 		/// </summary>
 		public static string ToHtmlStringRGBA(Color color)
 		{
-			return $"{Byte(color.r):X2}{Byte(color.g):X2}{Byte(color.b):X2}{Byte(color.a):X2}";
+			return $"{Byte(color.r):X2}{Byte(color.g):X2}{Byte(color.b):X2}FF";
 		}
 
 		static int Byte(float channel)
